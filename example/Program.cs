@@ -28,7 +28,7 @@ public static class Program {
 			new GameObject("splash", typeof(SpriteRenderer), typeof(loadmainscene));
 			return;
 		}
-		new GameObject("Main Camera", typeof(Camera), typeof(followplayer));
+		new GameObject("Main Camera", typeof(Camera), typeof(followplayer)).transform.position = new Vector3(0, 0, -10);
 		Transform cloud = new GameObject("cloud", typeof(SpriteRenderer), typeof(cloudmovescrpit), typeof(deleteifbelowcamerascript), typeof(ontopofbuildings)).transform;
 		cloud.position = new Vector3(0, 5, 0);
 		cloudspawningscrpit spawner = new GameObject("cloudspawner", typeof(cloudspawningscrpit)).GetComponent<cloudspawningscrpit>();

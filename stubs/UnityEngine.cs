@@ -6,10 +6,11 @@ using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine;
+
 public class Object {
 	public string name;
 
-	// Copies the original's GameObject with copies of its components; the rotation is not kept.
+	// The rotation is not kept.
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 		GameObject source = ((Component)original).gameObject, copy = new GameObject(source.name);
 		foreach (Component c in source.components)
@@ -61,7 +62,6 @@ public class Transform : Component {
 public class MonoBehaviour : Component {
 	public static void print(object message) => Console.WriteLine(message);
 
-	// time is game time, which timeScale slows or stops.
 	public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Host.time + time));
 
 	internal void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
@@ -162,7 +162,6 @@ public struct Ray { public Vector3 origin; }
 
 public struct RaycastHit { }
 
-// Not Unity's: the host lays out levels through layout and plays frames.
 public static class Host {
 	public static List<GameObject> scene = new();
 	public static Action<int> layout;

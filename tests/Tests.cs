@@ -21,9 +21,9 @@ public class Tests {
 		Assert.Equal(ScreenOrientation.Portrait, Screen.orientation);
 		SystemInfo.deviceModel = "Moto 360";
 		Host.Load(0);
-		Play(120);
+		Play(200);
 		Assert.Equal(0, Application.loadedLevel);
-		Play(120);
+		Play(40);
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
 		Assert.Equal(1, PlayerPrefs.GetInt("ismoto360"));
@@ -40,7 +40,7 @@ public class Tests {
 		Play(120);
 		Assert.Equal(8, camera.position.y, 2);
 		Assert.Equal(0, camera.position.x);
-		camera.position = new Vector3();
+		camera.position = new Vector3(0, 0, -10);
 		Input.keyDown = KeyCode.P;
 		Play(9);
 		Assert.Equal(0, Time.timeScale);
@@ -55,23 +55,22 @@ public class Tests {
 		Host.Frame();
 		Transform cloud = Find("cloud").transform;
 		cloudmovescrpit move = cloud.GetComponent<cloudmovescrpit>();
-		cloud.position = new Vector3(5.5f, 5, 0);
-		move.increment = 0.5f;
-		Host.Frame();
-		Assert.Equal(6, cloud.position.x);
-		Assert.Equal(-0.5f, move.increment);
-		cloud.position = new Vector3(7, 5, 0);
-		Host.Frame();
-		Assert.Equal(-0.5f, move.increment);
-		cloud.position = new Vector3(-5.5f, 5, 0);
-		Host.Frame();
-		Assert.Equal(0.5f, move.increment);
+		foreach (float side in new[] { 1f, -1f }) {
+			cloud.position = new Vector3(5.5f * side, 5, 0);
+			move.increment = 0.5f * side;
+			Host.Frame();
+			Assert.Equal(6 * side, cloud.position.x);
+			Assert.Equal(-0.5f * side, move.increment);
+			cloud.position = new Vector3(7 * side, 5, 0);
+			Host.Frame();
+			Assert.Equal(-0.5f * side, move.increment);
+		}
 	}
 
 	[Fact]
 	public void CloudsSpawnAboveCamera() {
 		Transform last = Find("lastcloud").transform;
-		Camera.main.transform.position = new Vector3(0, 40, 0);
+		Camera.main.transform.position = new Vector3(0, 40, -10);
 		for (int i = 0; i < 600; i++) {
 			float y = last.position.y;
 			Host.Frame();
@@ -85,10 +84,10 @@ public class Tests {
 	[Fact]
 	public void FarBelowCameraIsDestroyed() {
 		GameObject cloud = Find("cloud");
-		Camera.main.transform.position = new Vector3(0, 14.9f, 0);
+		Camera.main.transform.position = new Vector3(0, 14.9f, -10);
 		Host.Frame();
 		Assert.Contains(cloud, Host.scene);
-		Camera.main.transform.position = new Vector3(0, 15.1f, 0);
+		Camera.main.transform.position = new Vector3(0, 15.1f, -10);
 		Host.Frame();
 		Assert.DoesNotContain(cloud, Host.scene);
 	}
@@ -123,6 +122,7 @@ public class Tests {
 		Assert.Contains(replay, Host.scene);
 		Tap(0, 0);
 		Assert.DoesNotContain(replay, Host.scene);
+		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotNull(Find("replay"));
 	}
 }
