@@ -28,11 +28,11 @@ public class cloudspawningscrpit : MonoBehaviour {
 		if(cloudreadytospawn)
 		{
 			cloudreadytospawn=false;
-			spawcloud();
+			spawncloud();
 		}
 	}
 
-	void spawcloud(){
+	void spawncloud(){
 		// Range(0,5) yields 0 to 4, yet only 0 spawns, so most frames with a pending spawn place
 		// nothing.
 		int rnd=Random.Range(0,5);
