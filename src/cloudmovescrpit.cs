@@ -6,8 +6,8 @@ public class cloudmovescrpit : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Range(0,2) yields 0 or 1, so half the clouds start moving left.
-		int increm=Random.Range(0,2);
-		if(increm==0)
+		int direction=Random.Range(0,2);
+		if(direction==0)
 		{
 			increment=-1f*increment;
 		}
