@@ -19,7 +19,7 @@ public class checkforreplaytap : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			Ray checkray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit rayhit = new RaycastHit();
+			RaycastHit rayhit;
 			print ("touched");
 			print("raycast result is " + Physics.Raycast(checkray,out rayhit,1000));
 			// Infinite range here, unlike the 1000 logged above, so the printed result can differ.
