@@ -37,7 +37,7 @@ public class gameoverscrpit : MonoBehaviour {
 	}
 	public void showscore()
 	{
-		myheight.GetComponent<TextMesh>().text="Height Built: "+myheightscore +"";
+		myheight.GetComponent<TextMesh>().text="Height Built: "+myheightscore;
 		maximumheight.GetComponent<TextMesh>().text="Maximum Height: "+PlayerPrefs.GetInt("MaxHeight");
 	}
 }
