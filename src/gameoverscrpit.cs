@@ -8,19 +8,19 @@ public class gameoverscrpit : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Searches grandchildren only, two levels down, for the text objects by name.
-		foreach(Transform t in transform)
+		foreach(Transform child in transform)
 		{
-			foreach(Transform tr2 in t.gameObject.transform)
+			foreach(Transform grandchild in child.gameObject.transform)
 			{
-				if(tr2.gameObject.name=="heightbuilt")
+				if(grandchild.gameObject.name=="heightbuilt")
 				{
-					myheight=tr2;
+					myheight=grandchild;
 				}
-				if(tr2.gameObject.name=="maximumheight")
+				if(grandchild.gameObject.name=="maximumheight")
 				{
-					maximumheight=tr2;
+					maximumheight=grandchild;
 				}
-				print("childs are "+tr2.gameObject.name);
+				print("childs are "+grandchild.gameObject.name);
 			}
 		}
 	}
