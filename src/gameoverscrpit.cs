@@ -10,7 +10,7 @@ public class gameoverscrpit : MonoBehaviour {
 		// Searches grandchildren only, two levels down, for the text objects by name.
 		foreach(Transform child in transform)
 		{
-			foreach(Transform grandchild in child.gameObject.transform)
+			foreach(Transform grandchild in child)
 			{
 				if(grandchild.gameObject.name=="heightbuilt")
 				{
